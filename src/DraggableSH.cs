@@ -17,6 +17,7 @@ public class DraggableSH : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndD
 	Vector3 answerDragBox;
 
 	public void Start(){
+		answerDragBox = objName.GetComponent<RectTransform> ().position;
 		originalRect = GetComponent<RectTransform> ().position;
 		originalPosition = transform.position;
 	}

@@ -338,6 +338,7 @@ public class GameController : MonoBehaviour {
 			// which defaults to 0 when a level has never set it.
 			incAddValue = PlayerPrefs.GetInt("IncAddValue"+"-"+ mainlevel, 0);
 
+			gameaddition.SetActive (true);
             gamesubtraction.SetActive (false);
 			gamemultiply.SetActive (false);
 			mainScreen.SetActive (false);
