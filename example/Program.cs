@@ -71,21 +71,15 @@ public static class Program {
 		game.questionBox1 = text ("questionBox1", board);
 		game.questionBox2 = text ("questionBox2", board);
 		game.answerBox = text ("answerBox", board);
-		slot = add ("objName", board);
-		slot.transform.position = new Vector3 (400, 300, 0);
-		var drags = new Draggable[3];
-		var labels = new Text[3];
-		for (int i = 0; i < 3; i++) {
-			drags[i] = tile (board, i, out labels[i]).AddComponent<Draggable> ();
-			drags[i].gameController = game;
-			drags[i].gameScreen = gameScreen;
-			drags[i].objName = slot;
-		}
+		var drags = tilesOn<Draggable> (board, out var labels);
 		var timerCount = add ("timerCount", board, false);
 		var answerWrong = add ("answerWrong", board, false);
 		var animationEffect = add ("animationEffect", board, false);
 		var fireEffect = add ("fireEffect", board, false);
 		foreach (var drag in drags) {
+			drag.gameController = game;
+			drag.gameScreen = gameScreen;
+			drag.objName = slot;
 			drag.timerCount = timerCount;
 			drag.answerWrong = answerWrong;
 			drag.animationEffect = animationEffect;
@@ -93,7 +87,6 @@ public static class Program {
 		}
 		(game.answerBoxDrag1, game.answerBoxDrag2, game.answerBoxDrag3) = (drags[0], drags[1], drags[2]);
 		(game.answerBox1, game.answerBox2, game.answerBox3) = (labels[0], labels[1], labels[2]);
-		tiles = drags;
 		game.levelText = text ("levelText", game.startScreen);
 		game.nextLevelBox = add ("nextLevelBox", game.startScreen);
 		game.levelTextBox = text ("levelTextBox", game.nextLevelBox);
@@ -124,18 +117,13 @@ public static class Program {
 		game.questionBox1 = text ("questionBox1", board);
 		game.questionBox2 = text ("questionBox2", board);
 		game.answerBox = text ("answerBox", board);
-		slot = add ("objName", board);
-		slot.transform.position = new Vector3 (400, 300, 0);
-		var drags = new DraggableSH[3];
-		var labels = new Text[3];
-		for (int i = 0; i < 3; i++) {
-			drags[i] = tile (board, i, out labels[i]).AddComponent<DraggableSH> ();
-			drags[i].gameController = game;
-			drags[i].objName = slot;
+		var drags = tilesOn<DraggableSH> (board, out var labels);
+		foreach (var drag in drags) {
+			drag.gameController = game;
+			drag.objName = slot;
 		}
 		(game.answerBoxDrag1, game.answerBoxDrag2, game.answerBoxDrag3) = (drags[0], drags[1], drags[2]);
 		(game.answerBox1, game.answerBox2, game.answerBox3) = (labels[0], labels[1], labels[2]);
-		tiles = drags;
 	}
 
 	static void fly (){
@@ -156,12 +144,20 @@ public static class Program {
 		return add (name, parent).AddComponent<Text> ();
 	}
 
-	// Tile i (0 to 2) with its Text, each at its own place below the slot.
-	static GameObject tile (GameObject board, int i, out Text label){
-		var tile = add ("answerBoxDrag" + (i + 1), board);
-		tile.transform.position = new Vector3 (200 + 200 * i, 100, 0);
-		label = text ("answerBox" + (i + 1), tile);
-		return tile;
+	// The slot and the three tiles, each tile with its Text, all at places of their own.
+	static T[] tilesOn<T> (GameObject board, out Text[] labels) where T : MonoBehaviour, new() {
+		slot = add ("objName", board);
+		slot.transform.position = new Vector3 (400, 300, 0);
+		var drags = new T[3];
+		labels = new Text[3];
+		for (int i = 0; i < 3; i++) {
+			var tile = add ("answerBoxDrag" + (i + 1), board);
+			tile.transform.position = new Vector3 (200 + 200 * i, 100, 0);
+			labels[i] = text ("answerBox" + (i + 1), tile);
+			drags[i] = tile.AddComponent<T> ();
+		}
+		tiles = drags;
+		return drags;
 	}
 
 	// Handles one command within a frame, which then ends.
