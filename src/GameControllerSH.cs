@@ -113,23 +113,28 @@ public class GameControllerSH : MonoBehaviour
         if (ranNumber == 1)
         {
             answerBox1.text = expectedResult + "";
-            answerBox2.text = Random.Range(0, 9) + "";
-            answerBox3.text = Random.Range(0, 9) + "";
-            // Only the tile holding the answer gets myNumber assigned here.
+            answerBoxDrag2.myNumber = Random.Range(0, 9);
+            answerBox2.text = answerBoxDrag2.myNumber + "";
+            answerBoxDrag3.myNumber = Random.Range(0, 9);
+            answerBox3.text = answerBoxDrag3.myNumber + "";
             answerBoxDrag1.myNumber = expectedResult;
         }
         else if (ranNumber == 2)
         {
             answerBox2.text = expectedResult + "";
-            answerBox1.text = Random.Range(0, 9) + "";
-            answerBox3.text = Random.Range(0, 9) + "";
+            answerBoxDrag1.myNumber = Random.Range(0, 9);
+            answerBox1.text = answerBoxDrag1.myNumber + "";
+            answerBoxDrag3.myNumber = Random.Range(0, 9);
+            answerBox3.text = answerBoxDrag3.myNumber + "";
             answerBoxDrag2.myNumber = expectedResult;
         }
         else
         {
             answerBox3.text = expectedResult + "";
-            answerBox2.text = Random.Range(0, 9) + "";
-            answerBox1.text = Random.Range(0, 9) + "";
+            answerBoxDrag2.myNumber = Random.Range(0, 9);
+            answerBox2.text = answerBoxDrag2.myNumber + "";
+            answerBoxDrag1.myNumber = Random.Range(0, 9);
+            answerBox1.text = answerBoxDrag1.myNumber + "";
             answerBoxDrag3.myNumber = expectedResult;
         }
     }
@@ -146,22 +151,28 @@ public class GameControllerSH : MonoBehaviour
         if (ranNumber == 1)
         {
             answerBox1.text = expectedResult + "";
-            answerBox2.text = Random.Range(0, 9) + "";
-            answerBox3.text = Random.Range(0, 9) + "";
+            answerBoxDrag2.myNumber = Random.Range(0, 9);
+            answerBox2.text = answerBoxDrag2.myNumber + "";
+            answerBoxDrag3.myNumber = Random.Range(0, 9);
+            answerBox3.text = answerBoxDrag3.myNumber + "";
             answerBoxDrag1.myNumber = expectedResult;
         }
         else if (ranNumber == 2)
         {
             answerBox2.text = expectedResult + "";
-            answerBox1.text = Random.Range(0, 9) + "";
-            answerBox3.text = Random.Range(0, 9) + "";
+            answerBoxDrag1.myNumber = Random.Range(0, 9);
+            answerBox1.text = answerBoxDrag1.myNumber + "";
+            answerBoxDrag3.myNumber = Random.Range(0, 9);
+            answerBox3.text = answerBoxDrag3.myNumber + "";
             answerBoxDrag2.myNumber = expectedResult;
         }
         else
         {
             answerBox3.text = expectedResult + "";
-            answerBox2.text = Random.Range(0, 9) + "";
-            answerBox1.text = Random.Range(0, 9) + "";
+            answerBoxDrag2.myNumber = Random.Range(0, 9);
+            answerBox2.text = answerBoxDrag2.myNumber + "";
+            answerBoxDrag1.myNumber = Random.Range(0, 9);
+            answerBox1.text = answerBoxDrag1.myNumber + "";
             answerBoxDrag3.myNumber = expectedResult;
         }
     }
@@ -178,22 +189,28 @@ public class GameControllerSH : MonoBehaviour
         if (ranNumber == 1)
         {
             answerBox1.text = expectedResult + "";
-            answerBox2.text = Random.Range(0, 9) + "";
-            answerBox3.text = Random.Range(0, 9) + "";
+            answerBoxDrag2.myNumber = Random.Range(0, 9);
+            answerBox2.text = answerBoxDrag2.myNumber + "";
+            answerBoxDrag3.myNumber = Random.Range(0, 9);
+            answerBox3.text = answerBoxDrag3.myNumber + "";
             answerBoxDrag1.myNumber = expectedResult;
         }
         else if (ranNumber == 2)
         {
             answerBox2.text = expectedResult + "";
-            answerBox1.text = Random.Range(0, 9) + "";
-            answerBox3.text = Random.Range(0, 9) + "";
+            answerBoxDrag1.myNumber = Random.Range(0, 9);
+            answerBox1.text = answerBoxDrag1.myNumber + "";
+            answerBoxDrag3.myNumber = Random.Range(0, 9);
+            answerBox3.text = answerBoxDrag3.myNumber + "";
             answerBoxDrag2.myNumber = expectedResult;
         }
         else
         {
             answerBox3.text = expectedResult + "";
-            answerBox2.text = Random.Range(0, 9) + "";
-            answerBox1.text = Random.Range(0, 9) + "";
+            answerBoxDrag2.myNumber = Random.Range(0, 9);
+            answerBox2.text = answerBoxDrag2.myNumber + "";
+            answerBoxDrag1.myNumber = Random.Range(0, 9);
+            answerBox1.text = answerBoxDrag1.myNumber + "";
             answerBoxDrag3.myNumber = expectedResult;
         }
     }
@@ -212,22 +229,28 @@ public class GameControllerSH : MonoBehaviour
         if (ranNumber == 1)
         {
             answerBox1.text = expectedResult + "";
-            answerBox2.text = Random.Range(0, 9) + "";
-            answerBox3.text = Random.Range(0, 9) + "";
+            answerBoxDrag2.myNumber = Random.Range(0, 9);
+            answerBox2.text = answerBoxDrag2.myNumber + "";
+            answerBoxDrag3.myNumber = Random.Range(0, 9);
+            answerBox3.text = answerBoxDrag3.myNumber + "";
             answerBoxDrag1.myNumber = expectedResult;
         }
         else if (ranNumber == 2)
         {
             answerBox2.text = expectedResult + "";
-            answerBox1.text = Random.Range(0, 9) + "";
-            answerBox3.text = Random.Range(0, 9) + "";
+            answerBoxDrag1.myNumber = Random.Range(0, 9);
+            answerBox1.text = answerBoxDrag1.myNumber + "";
+            answerBoxDrag3.myNumber = Random.Range(0, 9);
+            answerBox3.text = answerBoxDrag3.myNumber + "";
             answerBoxDrag2.myNumber = expectedResult;
         }
         else
         {
             answerBox3.text = expectedResult + "";
-            answerBox2.text = Random.Range(0, 9) + "";
-            answerBox1.text = Random.Range(0, 9) + "";
+            answerBoxDrag2.myNumber = Random.Range(0, 9);
+            answerBox2.text = answerBoxDrag2.myNumber + "";
+            answerBoxDrag1.myNumber = Random.Range(0, 9);
+            answerBox1.text = answerBoxDrag1.myNumber + "";
             answerBoxDrag3.myNumber = expectedResult;
         }
     }
