@@ -334,9 +334,9 @@ public class GameController : MonoBehaviour {
 		{
 		case 1:
 			sublevel = 0;	
-			// incAddValue is shared by all four games. Each game reads its own per-level key,
-			// which defaults to 0 when a level has never set it.
-			incAddValue = PlayerPrefs.GetInt("IncAddValue"+"-"+ mainlevel, 0);
+			// incAddValue is shared by all four games. Each game reads its own key, saved by
+			// nextLevel at the last multiple of five, which defaults to 0 below level 5.
+			incAddValue = PlayerPrefs.GetInt("IncAddValue"+"-"+ (mainlevel - mainlevel % 5), 0);
 
 			gameaddition.SetActive (true);
             gamesubtraction.SetActive (false);
@@ -345,12 +345,13 @@ public class GameController : MonoBehaviour {
 			gamedivide.SetActive (false);
             startScreen.SetActive (true);
 			levelText.text = "Level " + mainlevel;
+			initAddLevels ();
 			addLogic(incAddValue,mainlevel);
 			
 			break;
 		case 2:
 			sublevel = 0;	
-			incAddValue = PlayerPrefs.GetInt("IncSubValue"+"-"+mainlevel, 0);
+			incAddValue = PlayerPrefs.GetInt("IncSubValue"+"-"+(mainlevel - mainlevel % 5), 0);
 
 			gameaddition.SetActive (false);
 			gamesubtraction.SetActive (true);
@@ -364,7 +365,7 @@ public class GameController : MonoBehaviour {
 			break;
 		case 3:
 			sublevel = 0;	
-			incAddValue = PlayerPrefs.GetInt("IncMulValue"+"-"+mainlevel, 0);
+			incAddValue = PlayerPrefs.GetInt("IncMulValue"+"-"+(mainlevel - mainlevel % 5), 0);
 
             gameaddition.SetActive (false);
 			gamesubtraction.SetActive (false);
@@ -378,7 +379,7 @@ public class GameController : MonoBehaviour {
 			break;
 		case 4:
 			sublevel = 0;	
-			incAddValue = PlayerPrefs.GetInt("IncDivValue" +"-"+ mainlevel,0);
+			incAddValue = PlayerPrefs.GetInt("IncDivValue" +"-"+ (mainlevel - mainlevel % 5),0);
 
             gameaddition.SetActive (false);
 			gamesubtraction.SetActive (false);
@@ -418,7 +419,7 @@ public class GameController : MonoBehaviour {
 				// Every fifth main level raises the operand floor by 10 (incAddValue * 10). For
 				// example, reaching level 5 with incAddValue 0 makes it 1, so addition operands
 				// come from 10..49. The value is saved under the new level's key, which switchGame
-				// reads when that level is picked.
+				// reads when that level or one of the next four is picked.
 				if(mainlevel%5==0)
 				{
 					incAddValue++;
@@ -437,11 +438,11 @@ public class GameController : MonoBehaviour {
 			} else {
 
                 
-                // Partial progress is stored against the level chosen in level select, and only
-                // when it beats the saved best. Replaying a level therefore never lowers its bar.
-                if (PlayerPrefs.GetInt("SubLevelAdd" + "-" + selectedLevel, 0) < sublevel)
+                // Partial progress is stored against the level being played, and only when it
+                // beats the saved best. Replaying a level therefore never lowers its bar.
+                if (PlayerPrefs.GetInt("SubLevelAdd" + "-" + mainlevel, 0) < sublevel)
                 {
-                    PlayerPrefs.SetInt("SubLevelAdd" + "-" + selectedLevel, sublevel);
+                    PlayerPrefs.SetInt("SubLevelAdd" + "-" + mainlevel, sublevel);
                 }
 				addLogic (incAddValue, mainlevel);
 			}
@@ -466,9 +467,9 @@ public class GameController : MonoBehaviour {
 				}
 			} else {
 
-                if (PlayerPrefs.GetInt("SubLevelSub" + "-" + selectedLevel, 0) < sublevel)
+                if (PlayerPrefs.GetInt("SubLevelSub" + "-" + mainlevel, 0) < sublevel)
                 {
-                    PlayerPrefs.SetInt("SubLevelSub" + "-" + selectedLevel, sublevel);
+                    PlayerPrefs.SetInt("SubLevelSub" + "-" + mainlevel, sublevel);
                 }
 
                 subtractLogic (incAddValue, mainlevel);
@@ -495,9 +496,9 @@ public class GameController : MonoBehaviour {
 				}
 			} else {
 
-                if (PlayerPrefs.GetInt("SubLevelMul" + "-" + selectedLevel, 0) < sublevel)
+                if (PlayerPrefs.GetInt("SubLevelMul" + "-" + mainlevel, 0) < sublevel)
                 {
-                    PlayerPrefs.SetInt("SubLevelMul" + "-" + selectedLevel, sublevel);
+                    PlayerPrefs.SetInt("SubLevelMul" + "-" + mainlevel, sublevel);
                 }
 
                 multiplyLogic (incAddValue, mainlevel);
@@ -523,9 +524,9 @@ public class GameController : MonoBehaviour {
 				}
 			} else {
 
-                if (PlayerPrefs.GetInt("SubLevelDiv" + "-" + selectedLevel, 0) < sublevel)
+                if (PlayerPrefs.GetInt("SubLevelDiv" + "-" + mainlevel, 0) < sublevel)
                 {
-                    PlayerPrefs.SetInt("SubLevelDiv" + "-" + selectedLevel, sublevel);
+                    PlayerPrefs.SetInt("SubLevelDiv" + "-" + mainlevel, sublevel);
                 }
 
                 divisionLogic (incAddValue, mainlevel);
@@ -599,7 +600,7 @@ public class GameController : MonoBehaviour {
 
             answerBoxDrag1.myNumber = expectedResult;
             answerBoxDrag2.myNumber = v1;
-            answerBoxDrag3.myNumber = v1;
+            answerBoxDrag3.myNumber = v2;
 
         }
         else if (randomBox == 2)
@@ -624,7 +625,7 @@ public class GameController : MonoBehaviour {
 
            
             answerBoxDrag1.myNumber = v1;
-            answerBoxDrag3.myNumber = v1;
+            answerBoxDrag3.myNumber = v2;
             answerBoxDrag2.myNumber = expectedResult;
 
         }
@@ -648,7 +649,7 @@ public class GameController : MonoBehaviour {
             answerBox1.text = v2 + "";
 
             answerBoxDrag3.myNumber = expectedResult;
-            answerBoxDrag1.myNumber = v1;
+            answerBoxDrag1.myNumber = v2;
             answerBoxDrag2.myNumber = v1;
 
         }
@@ -697,7 +698,7 @@ public class GameController : MonoBehaviour {
            
             answerBoxDrag1.myNumber = expectedResult;
             answerBoxDrag2.myNumber = v1;
-            answerBoxDrag3.myNumber = v1;
+            answerBoxDrag3.myNumber = v2;
 
         }
         else if (randomBox == 2)
@@ -724,7 +725,7 @@ public class GameController : MonoBehaviour {
             
             answerBoxDrag2.myNumber = expectedResult;
             answerBoxDrag1.myNumber = v1;
-            answerBoxDrag3.myNumber = v1;
+            answerBoxDrag3.myNumber = v2;
 
         }
         else
@@ -749,7 +750,7 @@ public class GameController : MonoBehaviour {
 
            
             answerBoxDrag3.myNumber = expectedResult;
-            answerBoxDrag1.myNumber = v1;
+            answerBoxDrag1.myNumber = v2;
             answerBoxDrag2.myNumber = v1;
 
         }
@@ -795,7 +796,7 @@ public class GameController : MonoBehaviour {
            
             answerBoxDrag1.myNumber = expectedResult;
             answerBoxDrag2.myNumber = v1;
-            answerBoxDrag3.myNumber = v1;
+            answerBoxDrag3.myNumber = v2;
 
         }
         else if (randomBox == 2)
@@ -820,7 +821,7 @@ public class GameController : MonoBehaviour {
            
             answerBoxDrag2.myNumber = expectedResult;
             answerBoxDrag1.myNumber = v1;
-            answerBoxDrag3.myNumber = v1;
+            answerBoxDrag3.myNumber = v2;
 
         }
         else
@@ -844,7 +845,7 @@ public class GameController : MonoBehaviour {
 
             
             answerBoxDrag3.myNumber = expectedResult;
-            answerBoxDrag1.myNumber = v1;
+            answerBoxDrag1.myNumber = v2;
             answerBoxDrag2.myNumber = v1;
 
         }
@@ -895,7 +896,7 @@ public class GameController : MonoBehaviour {
            
             answerBoxDrag1.myNumber = expectedResult;
             answerBoxDrag2.myNumber = v1;
-            answerBoxDrag3.myNumber = v1;
+            answerBoxDrag3.myNumber = v2;
 
         }
         else if (randomBox == 2)
@@ -922,7 +923,7 @@ public class GameController : MonoBehaviour {
            
             answerBoxDrag2.myNumber = expectedResult;
             answerBoxDrag1.myNumber = v1;
-            answerBoxDrag3.myNumber = v1;
+            answerBoxDrag3.myNumber = v2;
 
         }
         else
@@ -946,7 +947,7 @@ public class GameController : MonoBehaviour {
 
            
             answerBoxDrag3.myNumber = expectedResult;
-            answerBoxDrag1.myNumber = v1;
+            answerBoxDrag1.myNumber = v2;
             answerBoxDrag2.myNumber = v1;
 
         }

@@ -90,11 +90,20 @@ public class Jobs : Play {
 		Assert.Equal (5, PlayerPrefs.GetInt ("MainLevelAdd", 1));
 		Assert.Contains ("an ad was asked for", printed (() => run ("click startNextLevel")));
 		Assert.False (game.nextLevelBox.activeSelf);
-		// The fifth level raises the operand floor: its questions draw from 10 up.
-		for (int i = 0; i < 20; i++) {
-			Assert.True (int.Parse (game.questionBox1.text) >= 10 && int.Parse (game.questionBox2.text) >= 10);
-			run ("click startNextLevel");
+		// The fifth level raises the operand floor: its questions draw from 10 up, and so do those of
+		// the sixth when it is picked from the grid.
+		void drawFromTen (){
+			for (int i = 0; i < 20; i++) {
+				Assert.True (int.Parse (game.questionBox1.text) >= 10 && int.Parse (game.questionBox2.text) >= 10);
+				run ("click startNextLevel");
+			}
 		}
+		drawFromTen ();
+		for (int i = 0; i < 5; i++) {
+			solve ();
+		}
+		run ("click backFromGame", "level 6");
+		drawFromTen ();
 	}
 
 	[Fact]
@@ -165,8 +174,9 @@ public class Jobs : Play {
 			Assert.Equal (new[] { k == 1, k == 2, k == 3, k == 4 }, new[] { round.gameaddition.activeSelf, round.gamesubstract.activeSelf, round.gamemultiply.activeSelf, round.gamedivision.activeSelf });
 			Assert.All (new[] { round.questionBox1.text, round.questionBox2.text }, operand => Assert.InRange (int.Parse (operand), k == 4 ? 1 : 0, 8));
 			Assert.Contains (apply (k, round.questionBox1.text, round.questionBox2.text) + "", texts.Select (text => text.text));
+			Assert.Equal (texts.Select (text => text.text), tiles.Select (tile => tile.myNumber + ""));
 		}
-		// Only the answer's tile is given a number, so another may still hold a number that is right.
+		// A wrong tile may show the right number too.
 		do {
 			run ("click switchGame 1");
 			result = apply (1, round.questionBox1.text, round.questionBox2.text);
