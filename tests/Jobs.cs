@@ -176,7 +176,7 @@ public class Jobs : Play {
 			Assert.Contains (apply (k, round.questionBox1.text, round.questionBox2.text) + "", texts.Select (text => text.text));
 			Assert.Equal (texts.Select (text => text.text), tiles.Select (tile => tile.myNumber + ""));
 		}
-		// A wrong tile may show the right number too.
+		// A decoy may show the right number too: draw until a tile shows a wrong one.
 		do {
 			run ("click switchGame 1");
 			result = apply (1, round.questionBox1.text, round.questionBox2.text);
