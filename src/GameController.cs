@@ -176,41 +176,41 @@ public class GameController : MonoBehaviour {
                 newLevelElement.GetComponent<LevelElement>().isLocked = false;
                 if(currentGame==1)
                 {
-                    float currentSublelevelAdd = PlayerPrefs.GetInt("SubLevelAdd" + "-" + (i + 1), 0);
-                    Debug.Log("Sub " + i + "- " + currentSublelevelAdd + " " + currentSublelevelAdd / 5f);
+                    float currentSublevelAdd = PlayerPrefs.GetInt("SubLevelAdd" + "-" + (i + 1), 0);
+                    Debug.Log("Sub " + i + "- " + currentSublevelAdd + " " + currentSublevelAdd / 5f);
 
                     // The saved sub-level is at most 4, because nextLevel resets it to 0 on the
                     // fifth solve. Dividing by 4 maps 0..4 onto a fill of 0..1; for example, 2
                     // solved gives 0.5.
-                    newLevelElement.GetComponent<LevelElement>().startprogress.fillAmount = currentSublelevelAdd / 4f;
+                    newLevelElement.GetComponent<LevelElement>().startprogress.fillAmount = currentSublevelAdd / 4f;
                 }
                 else if(currentGame == 2)
                 {
-                    float currentSublelevelSub = PlayerPrefs.GetInt("SubLevelSub" + "-" + (i + 1), 0);
+                    float currentSublevelSub = PlayerPrefs.GetInt("SubLevelSub" + "-" + (i + 1), 0);
 
-                    newLevelElement.GetComponent<LevelElement>().startprogress.fillAmount = currentSublelevelSub / 4f;
+                    newLevelElement.GetComponent<LevelElement>().startprogress.fillAmount = currentSublevelSub / 4f;
                 }
                 else if (currentGame == 3)
                 {
-                    float currentSublelevelMul = PlayerPrefs.GetInt("SubLevelMul" + "-" + (i + 1), 0);
+                    float currentSublevelMul = PlayerPrefs.GetInt("SubLevelMul" + "-" + (i + 1), 0);
 
-                    newLevelElement.GetComponent<LevelElement>().startprogress.fillAmount = currentSublelevelMul / 4f;
+                    newLevelElement.GetComponent<LevelElement>().startprogress.fillAmount = currentSublevelMul / 4f;
                 }
                 else if (currentGame == 4)
                 {
-                    float currentSublelevelDiv = PlayerPrefs.GetInt("SubLevelDiv" + "-" + (i + 1), 0);
+                    float currentSublevelDiv = PlayerPrefs.GetInt("SubLevelDiv" + "-" + (i + 1), 0);
 
-                    newLevelElement.GetComponent<LevelElement>().startprogress.fillAmount = currentSublelevelDiv / 4f;
+                    newLevelElement.GetComponent<LevelElement>().startprogress.fillAmount = currentSublevelDiv / 4f;
                 }
             }
             else
             {
                 if(currentGame==1)
                 {
-                    float currentSublelevelAdd = PlayerPrefs.GetInt("SubLevelAdd" + "-" + (i + 1), 0);
-                    Debug.Log("Sub " + i + "- " + currentSublelevelAdd + " " + currentSublelevelAdd / 5f);
+                    float currentSublevelAdd = PlayerPrefs.GetInt("SubLevelAdd" + "-" + (i + 1), 0);
+                    Debug.Log("Sub " + i + "- " + currentSublevelAdd + " " + currentSublevelAdd / 5f);
 
-                    newLevelElement.GetComponent<LevelElement>().startprogress.fillAmount = currentSublelevelAdd / 4f;
+                    newLevelElement.GetComponent<LevelElement>().startprogress.fillAmount = currentSublevelAdd / 4f;
 
                     // The key defaults to 1 when nothing is saved, so on a fresh install only
                     // button 0 (level 1) passes i < 1. Once MainLevelAdd is 3, buttons 0 to 2
@@ -229,9 +229,9 @@ public class GameController : MonoBehaviour {
                 }
                 else if (currentGame == 2)
                 {
-                    float currentSublelevelSub = PlayerPrefs.GetInt("SubLevelSub" + "-" + (i + 1), 0);
+                    float currentSublevelSub = PlayerPrefs.GetInt("SubLevelSub" + "-" + (i + 1), 0);
 
-                    newLevelElement.GetComponent<LevelElement>().startprogress.fillAmount = currentSublelevelSub / 4f;
+                    newLevelElement.GetComponent<LevelElement>().startprogress.fillAmount = currentSublevelSub / 4f;
 
                     int currentsubLevel = PlayerPrefs.GetInt("MainLevelSub", 1);
                     if (i < currentsubLevel)
@@ -247,9 +247,9 @@ public class GameController : MonoBehaviour {
                 }
                 else if (currentGame == 3)
                 {
-                    float currentSublelevelMul = PlayerPrefs.GetInt("SubLevelMul" + "-" + (i + 1), 0);
+                    float currentSublevelMul = PlayerPrefs.GetInt("SubLevelMul" + "-" + (i + 1), 0);
 
-                    newLevelElement.GetComponent<LevelElement>().startprogress.fillAmount = currentSublelevelMul /4f;
+                    newLevelElement.GetComponent<LevelElement>().startprogress.fillAmount = currentSublevelMul /4f;
 
                     int currentMulLevel = PlayerPrefs.GetInt("MainLevelMul", 1);
 
@@ -266,9 +266,9 @@ public class GameController : MonoBehaviour {
                 }
                 else if (currentGame == 4)
                 {
-                    float currentSublelevelDiv = PlayerPrefs.GetInt("SubLevelDiv" + "-" + (i + 1), 0);
+                    float currentSublevelDiv = PlayerPrefs.GetInt("SubLevelDiv" + "-" + (i + 1), 0);
 
-                    newLevelElement.GetComponent<LevelElement>().startprogress.fillAmount = currentSublelevelDiv / 4f;
+                    newLevelElement.GetComponent<LevelElement>().startprogress.fillAmount = currentSublevelDiv / 4f;
 
                     int currentDivLevel = PlayerPrefs.GetInt("MainLevelDiv", 1);
 
