@@ -233,8 +233,8 @@ public class GameController : MonoBehaviour {
 
                     newLevelElement.GetComponent<LevelElement>().startprogress.fillAmount = currentSublevelSub / 4f;
 
-                    int currentsubLevel = PlayerPrefs.GetInt("MainLevelSub", 1);
-                    if (i < currentsubLevel)
+                    int currentSubLevel = PlayerPrefs.GetInt("MainLevelSub", 1);
+                    if (i < currentSubLevel)
                     {
                         newLevelElement.GetComponent<LevelElement>().levelock.SetActive(false);
                         newLevelElement.GetComponent<LevelElement>().isLocked = false;
