@@ -661,14 +661,14 @@ public class GameController : MonoBehaviour {
 	/// <summary>
 	/// Builds a subtraction question whose result is always at least 1.
 	/// </summary>
-	public void subtractLogic(int selectedIncAddValue,int selectedMainLevel)
+	public void subtractLogic(int selectedIncSubValue,int selectedMainLevel)
 	{
         // The minuend comes from inc*10+1 up to main*10-2. For example, at level 3 with inc 0 it
         // is drawn from 1..28.
-        qValue1 = Random.Range((selectedIncAddValue * 10+1), selectedMainLevel*10-1);
+        qValue1 = Random.Range((selectedIncSubValue * 10+1), selectedMainLevel*10-1);
         // The upper bound is exclusive, so qValue2 < qValue1 and the difference is at least 1. For
         // example, 17 - 9 = 8.
-        qValue2 = Random.Range((selectedIncAddValue * 10), qValue1);
+        qValue2 = Random.Range((selectedIncSubValue * 10), qValue1);
         expectedResult = qValue1 - qValue2;
 		questionBox1.text = qValue1 + "";
 		questionBox2.text = qValue2 + "";
@@ -679,8 +679,8 @@ public class GameController : MonoBehaviour {
         {
             answerBox1.text = expectedResult + "";
 
-            int v1 = Random.Range((selectedIncAddValue * 10+1), selectedMainLevel * 10-1) - qValue2;
-            int v2 = qValue1  - Random.Range((selectedIncAddValue * 10), qValue1);
+            int v1 = Random.Range((selectedIncSubValue * 10+1), selectedMainLevel * 10-1) - qValue2;
+            int v2 = qValue1  - Random.Range((selectedIncSubValue * 10), qValue1);
 
             if (v1 == expectedResult)
             {
@@ -706,8 +706,8 @@ public class GameController : MonoBehaviour {
             answerBox2.text = expectedResult + "";
 
 
-            int v1 = Random.Range((selectedIncAddValue * 10+1), selectedMainLevel * 10-1) - qValue2;
-            int v2 = qValue1  - Random.Range((selectedIncAddValue * 10), qValue1);
+            int v1 = Random.Range((selectedIncSubValue * 10+1), selectedMainLevel * 10-1) - qValue2;
+            int v2 = qValue1  - Random.Range((selectedIncSubValue * 10), qValue1);
 
             if (v1 == expectedResult)
             {
@@ -732,8 +732,8 @@ public class GameController : MonoBehaviour {
         {
             answerBox3.text = expectedResult + "";
 
-            int v1 = Random.Range((selectedIncAddValue * 10+1), selectedMainLevel * 10-1) - qValue2;
-            int v2 = qValue1  - Random.Range((selectedIncAddValue * 10), qValue1);
+            int v1 = Random.Range((selectedIncSubValue * 10+1), selectedMainLevel * 10-1) - qValue2;
+            int v2 = qValue1  - Random.Range((selectedIncSubValue * 10), qValue1);
 
             if (v1 == expectedResult)
             {
@@ -760,12 +760,12 @@ public class GameController : MonoBehaviour {
 	/// Builds a multiplication question. The second factor is drawn from half the range of the
 	/// first, which keeps products smaller.
 	/// </summary>
-	public void multiplyLogic(int selectedIncAddValue,int selectedMainLevel)
+	public void multiplyLogic(int selectedIncMulValue,int selectedMainLevel)
 	{
-        qValue1 = Random.Range(selectedIncAddValue * 10, selectedMainLevel * 10);
+        qValue1 = Random.Range(selectedIncMulValue * 10, selectedMainLevel * 10);
 		// At level 3 with inc 0, the first factor is in 0..29 and the second in 0..14, so the
 		// product is at most 29 * 14 = 406.
-		qValue2 = Random.Range(selectedIncAddValue * 5, selectedMainLevel * 5);
+		qValue2 = Random.Range(selectedIncMulValue * 5, selectedMainLevel * 5);
 		expectedResult = qValue1 * qValue2;
 		questionBox1.text = qValue1 + "";
 		questionBox2.text = qValue2 + "";
@@ -777,8 +777,8 @@ public class GameController : MonoBehaviour {
             answerBox1.text = expectedResult + "";
             // Each distractor swaps one factor for a fresh draw from the same range, so it looks
             // like a plausible product.
-            int v1 = Random.Range((selectedIncAddValue * 10), selectedMainLevel * 10) * qValue2;
-            int v2 = Random.Range((selectedIncAddValue * 5), selectedMainLevel * 5) * qValue1;
+            int v1 = Random.Range((selectedIncMulValue * 10), selectedMainLevel * 10) * qValue2;
+            int v2 = Random.Range((selectedIncMulValue * 5), selectedMainLevel * 5) * qValue1;
 
             if (v1 == expectedResult)
             {
@@ -802,8 +802,8 @@ public class GameController : MonoBehaviour {
         else if (randomBox == 2)
         {
             answerBox2.text = expectedResult + "";
-            int v1 = Random.Range((selectedIncAddValue * 10), selectedMainLevel * 10) * qValue2;
-            int v2 = Random.Range((selectedIncAddValue * 5), selectedMainLevel * 5) * qValue1;
+            int v1 = Random.Range((selectedIncMulValue * 10), selectedMainLevel * 10) * qValue2;
+            int v2 = Random.Range((selectedIncMulValue * 5), selectedMainLevel * 5) * qValue1;
 
             if (v1 == expectedResult)
             {
@@ -827,8 +827,8 @@ public class GameController : MonoBehaviour {
         else
         {
             answerBox3.text = expectedResult + "";
-            int v1 = Random.Range((selectedIncAddValue * 10), selectedMainLevel * 10) * qValue2;
-            int v2 = Random.Range((selectedIncAddValue * 5), selectedMainLevel * 5) * qValue1;
+            int v1 = Random.Range((selectedIncMulValue * 10), selectedMainLevel * 10) * qValue2;
+            int v2 = Random.Range((selectedIncMulValue * 5), selectedMainLevel * 5) * qValue1;
 
             if (v1 == expectedResult)
             {
@@ -855,14 +855,14 @@ public class GameController : MonoBehaviour {
     /// Builds a division question with an integer quotient. The remainder is dropped, so 17 / 5
     /// shows 3 as the answer.
     /// </summary>
-    public void divisionLogic(int selectedIncAddValue,int selectedMainLevel)
+    public void divisionLogic(int selectedIncDivValue,int selectedMainLevel)
 	{
         // The dividend is at least inc*10+2. That leaves room for a divisor of at least inc*10+1
         // that is still below it.
-        qValue1 = Random.Range((selectedIncAddValue * 10+2), selectedMainLevel * 10-1);
+        qValue1 = Random.Range((selectedIncDivValue * 10+2), selectedMainLevel * 10-1);
         // The divisor is at least 1, so division by zero cannot happen here. Because the divisor
         // is below the dividend, the quotient is at least 1.
-        qValue2 = Random.Range((selectedIncAddValue * 10+1), qValue1);
+        qValue2 = Random.Range((selectedIncDivValue * 10+1), qValue1);
         expectedResult = qValue1 / qValue2;
 		questionBox1.text = qValue1 + "";
 		questionBox2.text = qValue2 + "";
@@ -875,10 +875,10 @@ public class GameController : MonoBehaviour {
 
             // A new dividend divided by the real divisor. The divisor is at least 1, so this
             // division is also defined.
-            int v1 = Random.Range((selectedIncAddValue * 10+2), selectedMainLevel * 10-1) / qValue2;
+            int v1 = Random.Range((selectedIncDivValue * 10+2), selectedMainLevel * 10-1) / qValue2;
             // The divisor is drawn from the same range as qValue2, so it is nonzero and below
             // qValue1, and the result is at least 1.
-            int v2 = qValue1 / Random.Range((selectedIncAddValue * 10+1), qValue1);
+            int v2 = qValue1 / Random.Range((selectedIncDivValue * 10+1), qValue1);
 
             if (v1 == expectedResult)
             {
@@ -904,8 +904,8 @@ public class GameController : MonoBehaviour {
             answerBox2.text = expectedResult + "";
 
 
-            int v1 = Random.Range((selectedIncAddValue * 10+2), selectedMainLevel * 10-1) / qValue2;
-            int v2 = qValue1 / Random.Range((selectedIncAddValue * 10+1), qValue1);
+            int v1 = Random.Range((selectedIncDivValue * 10+2), selectedMainLevel * 10-1) / qValue2;
+            int v2 = qValue1 / Random.Range((selectedIncDivValue * 10+1), qValue1);
 
             if (v1 == expectedResult)
             {
@@ -929,8 +929,8 @@ public class GameController : MonoBehaviour {
         else
         {
             answerBox3.text = expectedResult + "";
-            int v1 = Random.Range((selectedIncAddValue * 10+2), selectedMainLevel * 10-1) / qValue2;
-            int v2 = qValue1 / Random.Range((selectedIncAddValue * 10+1), qValue1);
+            int v1 = Random.Range((selectedIncDivValue * 10+2), selectedMainLevel * 10-1) / qValue2;
+            int v2 = qValue1 / Random.Range((selectedIncDivValue * 10+1), qValue1);
 
             if (v1 == expectedResult)
             {
