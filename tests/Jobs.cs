@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// One test a job of ../shared/JOBS.md, in its order.
+// One test a job that the three scenes offer, in the order a player meets them.
 public class Jobs : Play {
 
 	[Fact]
